@@ -11,7 +11,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 
 public class Host
 {
-    static readonly Vector3 walls = new(20f, float.MaxValue, 20f);
+    static Vector3 walls = new(20f, float.MaxValue, 20f);
     public GameObject fish = new(), player = new(), follower = new();
     public Rigidbody fishBody, playerBody;
 
@@ -32,6 +32,7 @@ public class Host
     public string Frame(string line)
     {
         Input.words = line.Split();
+        player.SendMessage("FixedUpdate");
         fish.SendMessage("Update");
         player.SendMessage("Update");
         playerBody.velocity.Y -= 9.81f * Time.deltaTime;

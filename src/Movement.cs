@@ -10,7 +10,7 @@ public class Movement : MonoBehaviour
         body = GetComponent<Rigidbody>();
     }
 
-    void Update()
+    void FixedUpdate()
     {
         // Axis input from -1 to 1 scales a horizontal force of up to 60. No vertical force is
         // applied.

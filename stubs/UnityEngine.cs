@@ -3,8 +3,6 @@ global using Vector3 = System.Numerics.Vector3;
 global using Quaternion = System.Numerics.Quaternion;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -111,13 +109,13 @@ public static class Time
 public static class Input
 {
     public static string[] words = [];
-    public static float GetAxis(string name) => float.Parse(words.FirstOrDefault(word => word.StartsWith(name + "="))?[(name.Length + 1)..] ?? "0", CultureInfo.InvariantCulture);
+    public static float GetAxis(string name) => float.Parse(words.FirstOrDefault(word => word.StartsWith(name + "="))?[(name.Length + 1)..] ?? "0", System.Globalization.CultureInfo.InvariantCulture);
     public static bool GetButtonDown(string name) => words.Contains(name);
 }
 
 public static class LayerMask
 {
-    public static int NameToLayer(string name) => Array.IndexOf(File.ReadAllLines(AppContext.BaseDirectory + "ProjectSettings/layers.txt"), name);
+    public static int NameToLayer(string name) => Array.IndexOf(System.IO.File.ReadAllLines(AppContext.BaseDirectory + "ProjectSettings/layers.txt"), name);
 }
 
 public static class Random
